@@ -54,6 +54,8 @@ public class RewardController : MonoBehaviour
 	{
 		base.StartCoroutine(questData.CheckForHasQuestFinished());
 		base.StartCoroutine(UpdateQuestView());
+		GetSystemTime();
+		base.StartCoroutine(SwordTimer());
 		ShowInfo();
 	}
 

@@ -1,0 +1,18 @@
+public enum PlayerState {
+	IDLE,
+	MOVE,
+	ATK1,
+	ATK2,
+	ATK3,
+	ATK4,
+	JUMP,
+	JUMPATK,
+	HIT,
+	KNOCKOFF,
+	DIE,
+	EMPTY,
+	SKILL1,
+	SKILL2,
+	SKILL3,
+	SKILL4
+}
