@@ -100,7 +100,11 @@ public partial class Play
 	private void Call(string target, string arguments)
 	{
 		string[] path = target.Split('.');
-		Type type = AppDomain.CurrentDomain.GetAssemblies().SelectMany(a => a.GetTypes()).First(t => t.Name == path[0] && t.IsPublic);
+		Type type = new[] { typeof(HeroStaff).Assembly, typeof(GameObject).Assembly }.SelectMany(a => a.GetTypes()).FirstOrDefault(t => t.Name == path[0] && t.IsPublic);
+		if (type == null)
+		{
+			throw new ArgumentException("no type " + path[0]);
+		}
 		List<object> all = this.Instances(type);
 		object current = all.FirstOrDefault(o => o is Component && ((Component)o).gameObject.activeSelf) ?? all.FirstOrDefault();
 		int index;
@@ -178,11 +182,11 @@ public partial class Play
 			{
 				words = words.Take(parameters.Length - 1).Append(string.Join(" ", words.Skip(parameters.Length - 1))).ToArray();
 			}
-			if (parameters.Length != words.Length)
+			if (parameters.Length < words.Length || parameters.Count(p => !p.IsOptional) > words.Length)
 			{
 				continue;
 			}
-			object[] values = new object[words.Length];
+			object[] values = parameters.Select(p => p.DefaultValue).ToArray();
 			try
 			{
 				for (int i = 0; i < words.Length; i++)

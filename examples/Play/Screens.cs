@@ -138,6 +138,11 @@ public partial class Play
 		typeof(HeroController).GetField("attackMoveSpeed", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(controller, 0.5f);
 		controller.spriteHead = Many<Sprite>("HeroController.spriteHead", 6);
 		controller.textSkillCooldown = Many<Text>("HeroController.textSkillCooldown", 4);
+		Fill(controller);
+		foreach (Image skill in new[] { controller.imageSkill1, controller.imageSkill2, controller.imageSkill3, controller.imageSkill4 })
+		{
+			skill.raycastTarget = false;
+		}
 		controller.blockControllerEvent.AddListener(Show(controls, false));
 		controller.unlockControllerEvent.AddListener(Show(controls, true));
 		GameObject pickup = this.Make("BonusSomething");
