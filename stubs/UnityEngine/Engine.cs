@@ -12,7 +12,7 @@ namespace UnityEngine
 {
 	public static class Engine
 	{
-		public const float FrameTime = 0.02f;
+		private const float FrameTime = 0.02f;
 
 		internal class Routine
 		{

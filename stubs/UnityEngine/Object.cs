@@ -46,11 +46,6 @@ namespace UnityEngine
 			copy.SetActive(true);
 			return copy as T;
 		}
-
-		public static void Destroy(Object obj)
-		{
-			Engine.destroyed.Add((GameObject)obj);
-		}
 	}
 
 	public sealed class GameObject : Object
