@@ -710,13 +710,13 @@ public class HeroController : MonoBehaviour {
 			case Bonus.SPEED:
 				bonusSpeed = true;
 				// The speed bonus is a percentage of the base speed. Example: bonusFactor 50 and
-				// heroStaff.MoveSpeed 4 give 2. When the cap of 7 cuts the gain, the later
-				// subtraction still removes the full bonusSpeedValue.
+				// heroStaff.MoveSpeed 4 give 2. When the cap of 7 cuts the gain, bonusSpeedValue
+				// keeps only the part added, which the later subtraction takes back.
 				bonusSpeedValue = bonusFactor * heroStaff.MoveSpeed / 100f;
-				MoveSpeed += bonusSpeedValue;
-				if(MoveSpeed > 7) {
-					MoveSpeed = 7;
+				if(MoveSpeed + bonusSpeedValue > 7) {
+					bonusSpeedValue = 7 - MoveSpeed;
 				}
+				MoveSpeed += bonusSpeedValue;
 				speedBoost.SetActive(true);
 				yield return new WaitForSeconds(duration);
 				bonusSpeed = false;

@@ -201,7 +201,7 @@ public class HeroTests : Scene
 		this.Run("HeroController.TriggerBonus SPEED 50 1");
 		Assert.Equal(7f, this.hero.MoveSpeed);
 		this.Run("wait 1");
-		Assert.Equal(5.7f, this.hero.MoveSpeed, 3);
+		Assert.Equal(6f, this.hero.MoveSpeed);
 
 		this.Run("HeroStaff.LevelSkill4 5");
 		this.hero.MoveSpeed = 6.9f;
