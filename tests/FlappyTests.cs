@@ -43,6 +43,13 @@ public class FlappyTests : Scene
 	}
 
 	[Fact]
+	public void RunLeftBehindTalliesNothing()
+	{
+		this.Run("open flappy", "wait 0.02", "Pillar.1.GetReward", "open flappy", "wait 0.02");
+		Assert.Equal("FlappyController.textCollectedCoin: 5\n", this.Run("Pillar.1.GetReward"));
+	}
+
+	[Fact]
 	public void PillarTenUnitsBehindTheCameraMovesAheadWithItsReward()
 	{
 		this.Run("open flappy", "wait 0.02", "Pillar.1.rewardItem.SetActive false", "Camera.transform.Translate 20 0 0", "wait 0.02");

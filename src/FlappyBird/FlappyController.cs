@@ -47,9 +47,12 @@ namespace FlappyBird
 
 		private void Awake()
 		{
-			// Subscribes to a static event that is never unsubscribed here, so the handler
-			// outlives this object if the scene reloads.
 			Pillar.getFlappyItem += this.GetFlappyReward;
+		}
+
+		private void OnDestroy()
+		{
+			Pillar.getFlappyItem -= this.GetFlappyReward;
 		}
 
 		private void Start()
