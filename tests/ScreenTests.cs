@@ -52,6 +52,7 @@ public class ScreenTests : Scene
 		Assert.True(current.gameObject.activeSelf && current.image.raycastTarget);
 		Assert.False(current.wonFlag.activeSelf);
 		Assert.False(Find<LevelButton>(2).gameObject.activeSelf);
+		Assert.False(Find<LevelButton>(2).image.raycastTarget);
 	}
 
 	[Fact]

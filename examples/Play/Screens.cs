@@ -58,7 +58,9 @@ public partial class Play
 	{
 		for (int i = 1; i <= 3; i++)
 		{
-			this.Make("LevelButton" + i, false).AddComponent<LevelButton>();
+			LevelButton button = this.Make("LevelButton" + i, false).AddComponent<LevelButton>();
+			Fill(button);
+			button.image.raycastTarget = false;
 		}
 		GameObject popUp = this.Make("PopUp");
 		popUp.AddComponent<Animator>();
