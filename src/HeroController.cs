@@ -93,6 +93,7 @@ public class HeroController : MonoBehaviour {
 	private float speedBonusByPala;
 
 	private bool canAttackOnJump; 
+	private bool levelingUp;
 
 	public UnityEvent blockControllerEvent = new UnityEvent();
 	public UnityEvent unlockControllerEvent = new UnityEvent();
@@ -637,9 +638,9 @@ public class HeroController : MonoBehaviour {
 				heroStaff.CurrentExp += bonusValue;
 				CurrentExp += bonusValue;
 				// The check uses the cached levelExp, which only changes once the level-up
-				// coroutine has finished, after several fixed-update steps. The bar is filled
-				// right away from heroStaff's own LevelExp.
-				if(heroStaff.CurrentExp >= levelExp) {
+				// coroutine has finished, after several fixed-update steps, so no second level-up
+				// starts meanwhile. The bar is filled right away from heroStaff's own LevelExp.
+				if(!levelingUp && heroStaff.CurrentExp >= levelExp) {
 					StartCoroutine(EditStaffOnLevelUp());
 				}
 				playerExpBar.fillAmount = (float) heroStaff.CurrentExp / heroStaff.LevelExp;
@@ -666,9 +667,10 @@ public class HeroController : MonoBehaviour {
 	public void BonusExp(int bonusValue) {
 			heroStaff.CurrentExp += bonusValue;
 			CurrentExp += bonusValue;
-			if(heroStaff.CurrentExp >= levelExp) {
+			if(!levelingUp && heroStaff.CurrentExp >= levelExp) {
 				CurrentExp = 0;
 				heroStaff.EditStaffOnLevelUp();
+				levelExp = heroStaff.LevelExp;
 				textLevel.text = heroStaff.Level.ToString();
 				GameController.instance.textLevelWin.text = "Lv. " + textLevel.text;
 				GameController.instance.imageLevelUp.SetActive(true);
@@ -680,7 +682,7 @@ public class HeroController : MonoBehaviour {
 	/// Timed boost from a pickup. Each case adds a value, waits duration seconds, then subtracts
 	/// the same stored value. The stored value is a single field per type, so a second pickup of
 	/// the same type while one is active overwrites it, and only the latest amount is removed
-	/// twice.
+	/// twice. The speed boost, whose amount the cap can cut, removes its own amount instead.
 	/// </summary>
 	IEnumerator PowerUp(Bonus obj, int bonusFactor, int duration) 		 {
 		soundManager.MakeGotItemSound();
@@ -717,10 +719,11 @@ public class HeroController : MonoBehaviour {
 					bonusSpeedValue = 7 - MoveSpeed;
 				}
 				MoveSpeed += bonusSpeedValue;
+				float speedAdded = bonusSpeedValue;
 				speedBoost.SetActive(true);
 				yield return new WaitForSeconds(duration);
 				bonusSpeed = false;
-				MoveSpeed -= bonusSpeedValue;
+				MoveSpeed -= speedAdded;
 			break;
 
 			case Bonus.CRIT:
@@ -813,6 +816,7 @@ public class HeroController : MonoBehaviour {
 	/// label is set.
 	/// </summary>
 	IEnumerator EditStaffOnLevelUp() {
+		levelingUp = true;
 		imageLevelUp.SetActive(true);
 		levelUpEvent.Invoke();
 		yield return new WaitForFixedUpdate();
@@ -822,6 +826,7 @@ public class HeroController : MonoBehaviour {
 		yield return new WaitForFixedUpdate();
 		levelExp = heroStaff.LevelExp;
 		CurrentExp = heroStaff.CurrentExp;
+		levelingUp = false;
 
 		yield return new WaitForFixedUpdate();
 		textLevel.text = heroStaff.Level.ToString();

@@ -191,6 +191,14 @@ public class HeroTests : Scene
 		this.Run("HeroController.TriggerBonus EXP 51 0", "wait 0.2");
 		Assert.Equal(2, this.play.heroStaff.Level);
 		Assert.Equal(50, this.play.heroStaff.CurrentExp);
+
+		this.Run("HeroController.TriggerBonus EXP 850 0", "HeroController.TriggerBonus EXP 10 0", "wait 0.2");
+		Assert.Equal(3, this.play.heroStaff.Level);
+		Assert.Equal(10, this.play.heroStaff.CurrentExp);
+
+		this.Run("HeroController.BonusExp 1600", "HeroController.TriggerBonus EXP 1600 0", "wait 0.2");
+		Assert.Equal(4, this.play.heroStaff.Level);
+		Assert.Equal(1610, this.play.heroStaff.CurrentExp);
 	}
 
 	[Fact]
@@ -201,6 +209,9 @@ public class HeroTests : Scene
 		this.Run("HeroController.TriggerBonus SPEED 50 1");
 		Assert.Equal(7f, this.hero.MoveSpeed);
 		this.Run("wait 1");
+		Assert.Equal(6f, this.hero.MoveSpeed);
+
+		this.Run("HeroController.TriggerBonus SPEED 50 2", "wait 1", "HeroController.TriggerBonus SPEED 50 2", "wait 3");
 		Assert.Equal(6f, this.hero.MoveSpeed);
 
 		this.Run("HeroStaff.LevelSkill4 5");
