@@ -662,7 +662,8 @@ public class HeroController : MonoBehaviour {
 
 	/// <summary>
 	/// Applies the level-up at once, with no coroutine and no health refill. CurrentExp is reset to
-	/// 0 here, but heroStaff.CurrentExp is left to heroStaff.EditStaffOnLevelUp.
+	/// 0 here, but heroStaff.CurrentExp is left to heroStaff.EditStaffOnLevelUp. While the level-up
+	/// coroutine runs, the exp is only added.
 	/// </summary>
 	public void BonusExp(int bonusValue) {
 			heroStaff.CurrentExp += bonusValue;
