@@ -70,8 +70,8 @@ namespace FlappyBird
 			// they sit at 10, 14 … 34.
 			for (int i = 0; i < 7; i++)
 			{
-				GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.prefabPillar, new Vector3(10f + (float)i * this.pillarDistance, base.transform.position.y, base.transform.position.z), Quaternion.identity) as GameObject;
-				this.listPillar.Add(gameObject.transform);
+				GameObject pillar = UnityEngine.Object.Instantiate<GameObject>(this.prefabPillar, new Vector3(10f + i * this.pillarDistance, base.transform.position.y, base.transform.position.z), Quaternion.identity);
+				this.listPillar.Add(pillar.transform);
 			}
 		}
 
@@ -122,12 +122,12 @@ namespace FlappyBird
 			{
 				// The first pillar's height range is used for every pillar, which assumes they all
 				// share one prefab.
-				Vector2 vector = this.listPillar[0].GetComponent<Pillar>().height;
+				Vector2 pillarHeight = this.listPillar[0].GetComponent<Pillar>().height;
 				for (int i = 0; i < this.listPillar.Count; i++)
 				{
 					// Same layout as GeneratePillars, but each pillar gets a fresh random height
 					// and z is forced to 0.
-					this.listPillar[i].position = new Vector3(10f + (float)i * this.pillarDistance, Random.Range(vector.x, vector.y), 0f);
+					this.listPillar[i].position = new Vector3(10f + i * this.pillarDistance, Random.Range(pillarHeight.x, pillarHeight.y), 0f);
 				}
 			}
 			for (int j = 0; j < this.startGame.Length; j++)
@@ -143,10 +143,10 @@ namespace FlappyBird
 				this.restartEvent[i].Invoke();
 			}
 			// Needs at least one pillar in the list, otherwise indexing the first entry throws.
-			Vector2 vector = this.listPillar[0].GetComponent<Pillar>().height;
+			Vector2 pillarHeight = this.listPillar[0].GetComponent<Pillar>().height;
 			for (int j = 0; j < this.listPillar.Count; j++)
 			{
-				this.listPillar[j].position = new Vector3(10f + (float)j * this.pillarDistance, Random.Range(vector.x, vector.y), 0f);
+				this.listPillar[j].position = new Vector3(10f + j * this.pillarDistance, Random.Range(pillarHeight.x, pillarHeight.y), 0f);
 			}
 		}
 	}
