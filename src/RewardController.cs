@@ -65,16 +65,15 @@ public class RewardController : MonoBehaviour
 	/// </summary>
 	public void GetSystemTime()
 	{
-		DateTime now = DateTime.Now;
-		DateTime d = new DateTime(this.gameData.YearSaved, this.gameData.MonthSaved, this.gameData.DaySaved, this.gameData.HourSaved, this.gameData.MinuteSaved, this.gameData.SecondSaved);
-		TimeSpan timeSpan = now.Subtract(d);
+		DateTime savedTime = new DateTime(this.gameData.YearSaved, this.gameData.MonthSaved, this.gameData.DaySaved, this.gameData.HourSaved, this.gameData.MinuteSaved, this.gameData.SecondSaved);
+		TimeSpan timeSpan = DateTime.Now.Subtract(savedTime);
 		// Example: SwordTimer 100, SwordRegenTime 300, 1000 seconds away gives (900/300)+1 = 4
 		// swords, capped at MaxSword; the new timer is 300 - 900%300 = 300.
-		if (timeSpan.TotalSeconds > (double)this.gameData.SwordTimer)
+		if (timeSpan.TotalSeconds > this.gameData.SwordTimer)
 		{
 			if (this.gameData.CurrentSword < this.gameData.MaxSword)
 			{
-				this.gameData.CurrentSword += (int)(timeSpan.TotalSeconds - (double)this.gameData.SwordTimer) / this.gameData.SwordRegenTime + 1;
+				this.gameData.CurrentSword += (int)(timeSpan.TotalSeconds - this.gameData.SwordTimer) / this.gameData.SwordRegenTime + 1;
 				if (this.gameData.CurrentSword > this.gameData.MaxSword)
 				{
 					this.gameData.CurrentSword = this.gameData.MaxSword;
@@ -114,7 +113,7 @@ public class RewardController : MonoBehaviour
 				}
 				this.textSword.text = this.gameData.CurrentSword.ToString() + "/" + this.gameData.MaxSword.ToString();
 			}
-			TimeSpan timeSpan = TimeSpan.FromSeconds((double)this.gameData.SwordTimer);
+			TimeSpan timeSpan = TimeSpan.FromSeconds(this.gameData.SwordTimer);
 			// Drops the first three characters of the hh:mm:ss text so the countdown shows mm:ss.
 			this.textTimer.text = timeSpan.ToString().Remove(0, 3);
 			yield return new WaitForSeconds(1f);
@@ -123,9 +122,8 @@ public class RewardController : MonoBehaviour
 
 	private void OnDestroy()
 	{
-		DateTime now = DateTime.Now;
 		// Saves the exit time for the next offline sword calculation.
-		this.gameData.SavedLastTime(now);
+		this.gameData.SavedLastTime(DateTime.Now);
 	}
 
 	public IEnumerator UpdateQuestView()
