@@ -26,6 +26,5 @@ public class CanvasLoading : MonoBehaviour
 		// Waits half a second so the tip is visible before loading starts.
 		yield return new WaitForSeconds(0.5f);
 		Application.LoadLevelAsync(2);
-		yield break;
 	}
 }

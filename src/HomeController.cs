@@ -36,7 +36,7 @@ public class HomeController : MonoBehaviour
 		// The offsets are scaled from a 2560x1440 layout, so a 1280x720 screen puts the button at
 		// (35, 645).
 		this.PlusButton.SetPosition(70 * Screen.width / 2560, Screen.height - 150 * Screen.height / 1440);
-		this.PlusButton.ButtonClicked += new Action(this.ButtonClicked);
+		this.PlusButton.ButtonClicked += this.ButtonClicked;
 	}
 
 	private void Start()

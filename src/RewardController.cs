@@ -168,7 +168,6 @@ public class RewardController : MonoBehaviour
 			yield return new WaitForFixedUpdate();
 			i++;
 		}
-		yield break;
 	}
 
 	public void GetReward(int questID)
