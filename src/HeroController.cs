@@ -685,7 +685,7 @@ public class HeroController : MonoBehaviour {
 	/// the same type while one is active overwrites it, and only the latest amount is removed
 	/// twice. The speed boost, whose amount the cap can cut, removes its own amount instead.
 	/// </summary>
-	IEnumerator PowerUp(Bonus obj, int bonusFactor, int duration) 		 {
+	IEnumerator PowerUp(Bonus obj, int bonusFactor, int duration) {
 		soundManager.MakeGotItemSound();
 		groupPowerUpIconManager.ShowEffectTimer(obj, duration);
 
